@@ -480,6 +480,8 @@ namespace iReefer
         }
         private void Form4_Resize(object sender, EventArgs e)
         {
+            // Auto-scaling in InitializeComponent raises Resize before Load has stored the Tags.
+            if (Tag == null) return;
             foreach (Control c in this.Controls)
             {
                 // Each control scales by the ratio of the current to the original form size. For

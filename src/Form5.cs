@@ -345,6 +345,8 @@ namespace iReefer
 
         private void Form5_Resize(object sender, EventArgs e)
         {
+            // Auto-scaling in InitializeComponent raises Resize before Load has stored the Tags.
+            if (Tag == null) return;
             foreach (Control c in Controls)
             {
                 // New size = stored size × current form size / original form size. For example,

@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace iReefer.Tests
+{
+    /// <summary>
+    /// Each test runs in a new working folder, where the program's literal data paths land.
+    /// </summary>
+    public abstract class FormsTestBase : IDisposable
+    {
+        protected const string DataFolder = @"C:\Program Files (x86)\iReefer\iReefer";
+        protected const string BackupFolder = @"C:\Program Files (x86)\iReefer\iReefer\DBBackup";
+        protected const string DbFile = @"C:\Program Files (x86)\iReefer\iReefer\myData.db";
+        private readonly string oldFolder = Environment.CurrentDirectory;
+        protected readonly string folder = Path.Combine(Path.GetTempPath(), "iReefer-" + Guid.NewGuid().ToString("N"));
+        protected readonly Form1 form1;
+
+        protected FormsTestBase()
+        {
+            Directory.CreateDirectory(folder);
+            Environment.CurrentDirectory = folder;
+            Settings()["MergedList"] = "";
+            Settings()["FileLocation"] = "";
+            form1 = new Form1();
+            form1.Show();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                f.Close();
+            }
+            Environment.CurrentDirectory = oldFolder;
+            Directory.Delete(folder, true);
+        }
+
+        protected static ApplicationSettingsBase Settings()
+        {
+            return (ApplicationSettingsBase)typeof(Form1).Assembly.GetType("iReefer.Properties.Settings").GetProperty("Default").GetValue(null, null);
+        }
+
+        protected static T Get<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        protected static T Open<T>(Form1 owner, string button) where T : Form
+        {
+            Get<Button>(owner, button).PerformClick();
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
+        /// <summary>
+        /// Writes a phone backup holding the given rows: VoyNo, Container, Temp, POD, CurrentTemp, Date, Round.
+        /// </summary>
+        protected static void WriteDb(string path, params object[][] rows)
+        {
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + path + ";"))
+            {
+                conn.Open();
+                new SQLiteCommand("CREATE TABLE IF NOT EXISTS InData (VoyNo TEXT, Container TEXT, Temp TEXT, Cell TEXT, POL TEXT, POD TEXT, LatLng TEXT, DateTime TEXT, UTCDateTime TEXT, CurrentTemp TEXT, Remarks TEXT, Inspector TEXT, Date TEXT, Round INTEGER)", conn).ExecuteNonQuery();
+                foreach (object[] row in rows)
+                {
+                    SQLiteCommand cmd = new SQLiteCommand("INSERT INTO InData VALUES (@v, @c, @t, '010203', 'KHH', @pod, '22.6,120.3', '08:00', '00:00', @ct, 'ok', 'C/O', @d, @r)", conn);
+                    string[] names = { "@v", "@c", "@t", "@pod", "@ct", "@d", "@r" };
+                    for (int i = 0; i < names.Length; i++)
+                    {
+                        cmd.Parameters.AddWithValue(names[i], row[i]);
+                    }
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        protected static long Count(string where = "1")
+        {
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + DbFile + ";"))
+            {
+                conn.Open();
+                return (long)new SQLiteCommand("SELECT count(*) FROM InData WHERE " + where, conn).ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// Runs the action while a timer answers each modal dialog it opens.
+        /// </summary>
+        protected static void WithDialogs(Action<Form> answer, Action action)
+        {
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                HashSet<Form> answered = new HashSet<Form>();
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && answered.Add(f)).ToList())
+                    {
+                        answer(f);
+                    }
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        protected static string MessageText(Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+        }
+    }
+
+    public class FormsTests : FormsTestBase
+    {
+        private static readonly object[][] rows =
+        {
+            new object[] { "V001", "ABCU1234567", "-18C", "JPTYO", "-18.2", "20180820", 1 },
+            new object[] { "V001", "ABCU1234567", "-18C", "JPTYO", "-18.4", "20180820", 2 },
+            new object[] { "V001", "XYZU7654321", "5C", "HKHKG", "5.1", "20180821", 1 },
+        };
+
+        [Fact]
+        public void ViewerMergesEachBackupOnce()
+        {
+            WriteDb(Path.Combine(BackupFolder, "a.db"), rows[0], rows[1]);
+            WriteDb(Path.Combine(BackupFolder, "b.db"), rows[2]);
+            Open<Form5>(form1, "btn_Viewer").Close();
+            Assert.Equal(3, Count());
+            form1.mergeDatabase();
+            Assert.Equal(3, Count());
+            Assert.True(File.Exists(Path.Combine(BackupFolder, "a.db")));
+        }
+
+        [Fact]
+        public void ViewerFollowsContainerTextAndPorts()
+        {
+            WriteDb(Path.Combine(BackupFolder, "a.db"), rows);
+            Form5 viewer = Open<Form5>(form1, "btn_Viewer");
+            DataGridView grid = Get<DataGridView>(viewer, "dataGridView1");
+            Assert.Equal(3, grid.Rows.Count);
+
+            Get<TextBox>(viewer, "txtCtnr").Text = "abcu";
+            Assert.Equal(2, grid.Rows.Count);
+
+            Get<TextBox>(viewer, "txtCtnr").Text = "";
+            CheckedListBox ports = Get<CheckedListBox>(viewer, "clbPOD");
+            int hkg = ports.Items.IndexOf("HKHKG");
+            ports.SetItemChecked(hkg, false);
+            ports.SelectedIndex = hkg;
+            Assert.False(ports.GetItemChecked(0));
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("JPTYO", r.Cells["POD"].Value));
+        }
+
+        private Form4 OpenExport(string imo)
+        {
+            WriteDb(Path.Combine(BackupFolder, "a.db"), rows);
+            Form4 export = Open<Form4>(form1, "btn_Export");
+            Get<ComboBox>(export, "cbbVoyage").SelectedIndex = 1;
+            Get<TextBox>(export, "txtIMONo").Text = imo;
+            CheckedListBox ports = Get<CheckedListBox>(export, "clbPOD");
+            ports.SetItemChecked(0, true);
+            ports.SelectedIndex = 0;
+            return export;
+        }
+
+        [Fact]
+        public void ExportWritesInfoPathXml()
+        {
+            Form4 export = OpenExport("9123456");
+            string xml = Path.Combine(folder, "out.xml");
+            WithDialogs(dialog =>
+            {
+                ComboBox name = dialog.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+                if (name != null)
+                {
+                    name.Text = xml;
+                    dialog.Controls.Cast<Control>().OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                }
+                else
+                {
+                    dialog.DialogResult = DialogResult.No;
+                }
+            }, () => Get<Button>(export, "btn_Export").PerformClick());
+
+            string text = File.ReadAllText(xml);
+            Assert.Contains("<my:imo>9123456</my:imo>", text);
+            Assert.Contains("<my:container_number>ABCU1234567</my:container_number>", text);
+            Assert.Contains("<my:container_number>XYZU7654321</my:container_number>", text);
+            Assert.Contains("<my:setting_temp>-18</my:setting_temp>", text);
+            Assert.Contains("<my:df_1>-18.2</my:df_1>", text);
+            Assert.Contains("<my:df_2>-18.4</my:df_2>", text);
+            Assert.Contains("<my:date>2018-08-21</my:date>", text);
+        }
+
+        [Fact]
+        public void ExportWithoutImoNumberOnlyAsks()
+        {
+            Form4 export = OpenExport("  ");
+            List<string> messages = new List<string>();
+            WithDialogs(dialog =>
+            {
+                messages.Add(MessageText(dialog));
+                dialog.DialogResult = DialogResult.OK;
+            }, () => Get<Button>(export, "btn_Export").PerformClick());
+            Assert.Equal(new[] { "Please input IMO number!" }, messages);
+        }
+    }
+}
