@@ -11,6 +11,7 @@ namespace iReefer
         private string dataPath = @"C:\Program Files (x86)\iReefer\iReefer";
         private string backupPath = @"C:\Program Files (x86)\iReefer\iReefer\DBBackup";
         private string dbString = @"Data Source=C:\Program Files (x86)\iReefer\iReefer\myData.db;";
+        private Adb adb = new Adb();
         private const string columns = "VoyNo, Container, Temp, Cell, POL, POD, LatLng, DateTime, UTCDateTime, CurrentTemp, Remarks, Inspector, Date, Round";
 
         public Form1()
@@ -31,6 +32,86 @@ namespace iReefer
                     cmd.ExecuteNonQuery();
                 }
             }
+            txtFileLocation.Text = Properties.Settings.Default.FileLocation;
+            adb.StartServer();
+        }
+
+        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            adb.KillServer();
+        }
+
+        private void btn_Browse_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog openFileDialog1 = new OpenFileDialog())
+            {
+                openFileDialog1.Title = "Choose the container list.";
+                if (openFileDialog1.ShowDialog() == DialogResult.OK)
+                {
+                    txtFileLocation.Text = openFileDialog1.FileName;
+                    Properties.Settings.Default.FileLocation = openFileDialog1.FileName;
+                    Properties.Settings.Default.Save();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends the container list to the phone app, where it becomes Reefer.txt in mobilePath.
+        /// </summary>
+        private void btn_Send_Click(object sender, EventArgs e)
+        {
+            string file = txtFileLocation.Text.Trim();
+            if (file == "")
+            {
+                MessageBox.Show("Please choose the container list!", "Info.");
+                return;
+            }
+            if (!adb.CheckMobileOnlineStatus())
+            {
+                MessageBox.Show("No mobile phone is connected!", "Info.");
+                return;
+            }
+            if (!adb.CheckAppInstalled())
+            {
+                MessageBox.Show("The iReefer app is not installed on the mobile phone!", "Info.");
+                return;
+            }
+            adb.StopApp();
+            adb.CreateMobileFolder();
+            adb.CopyFile2Mobile(file);
+            adb.rename(Path.GetFileName(file));
+            adb.LaunchApp();
+            MessageBox.Show("The container list was sent to the mobile phone.", "Info.");
+        }
+
+        /// <summary>
+        /// Copies the phone's records into DBBackup; mergeDatabase adds them to myData.db when the
+        /// export or viewer screen opens.
+        /// </summary>
+        private void btn_Receive_Click(object sender, EventArgs e)
+        {
+            if (!adb.CheckMobileOnlineStatus())
+            {
+                MessageBox.Show("No mobile phone is connected!", "Info.");
+                return;
+            }
+            adb.StopApp();
+            string name = DateTime.Now.ToString("yyyyMMddHHmmss");
+            string dbFile = Path.Combine(backupPath, name + ".db");
+            adb.CopyDB2PC(dbFile);
+            adb.CopyExcel2PC(Path.Combine(backupPath, name + ".xls"));
+            if (File.Exists(dbFile))
+            {
+                // The phone starts its next records afresh.
+                adb.DeleteMobileDB();
+                adb.DeleteMobileExcel();
+                MessageBox.Show("The records were received from the mobile phone.", "Info.");
+            }
+            else
+            {
+                MessageBox.Show("The mobile phone has no records.", "Info.");
+            }
+            adb.LaunchApp();
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,12 +23,24 @@ namespace iReefer.Tests
         protected const string DbFile = @"C:\Program Files (x86)\iReefer\iReefer\myData.db";
         private readonly string oldFolder = Environment.CurrentDirectory;
         protected readonly string folder = Path.Combine(Path.GetTempPath(), "iReefer-" + Guid.NewGuid().ToString("N"));
+        protected readonly string phone;
         protected readonly Form1 form1;
+
+        static FormsTestBase()
+        {
+            // adb.exe is the stand-in in stubs/, found first on PATH as the start command puts it.
+            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs"));
+            Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            // A file dialog whose folders are gone falls back to the desktop, which this machine may lack.
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.GetTempPath());
+        }
 
         protected FormsTestBase()
         {
             Directory.CreateDirectory(folder);
             Environment.CurrentDirectory = folder;
+            phone = Path.Combine(folder, "phone");
+            Environment.SetEnvironmentVariable("ADB_DEVICE_DIR", phone);
             Settings()["MergedList"] = "";
             Settings()["FileLocation"] = "";
             form1 = new Form1();
@@ -92,28 +105,41 @@ namespace iReefer.Tests
         }
 
         /// <summary>
-        /// Runs the action while a timer answers each modal dialog it opens.
+        /// Clicks the button while a timer answers each modal dialog it opens: a file dialog gets
+        /// the path until it closes, a message box is answered No and its text is returned.
         /// </summary>
-        protected static void WithDialogs(Action<Form> answer, Action action)
+        protected static List<string> Click(Form form, string button, string path = null)
         {
+            List<string> messages = new List<string>();
+            HashSet<Form> answered = new HashSet<Form>();
             using (Timer timer = new Timer { Interval = 200 })
             {
-                HashSet<Form> answered = new HashSet<Form>();
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && answered.Add(f)).ToList())
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
-                        answer(f);
+                        FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        if (text != null)
+                        {
+                            if (!answered.Add(dialog))
+                            {
+                                continue;
+                            }
+                            messages.Add((string)text.GetValue(dialog));
+                            dialog.DialogResult = DialogResult.No;
+                            continue;
+                        }
+                        List<Control> controls = dialog.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).ToList();
+                        controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                        // Posted, so that a message box the dialog raises is answered by a later tick.
+                        Button ok = controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open");
+                        dialog.BeginInvoke((MethodInvoker)ok.PerformClick);
                     }
                 };
                 timer.Start();
-                action();
+                Get<Button>(form, button).PerformClick();
             }
-        }
-
-        protected static string MessageText(Form box)
-        {
-            return (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+            return messages;
         }
     }
 
@@ -176,19 +202,7 @@ namespace iReefer.Tests
         {
             Form4 export = OpenExport("9123456");
             string xml = Path.Combine(folder, "out.xml");
-            WithDialogs(dialog =>
-            {
-                ComboBox name = dialog.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
-                if (name != null)
-                {
-                    name.Text = xml;
-                    dialog.Controls.Cast<Control>().OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                }
-                else
-                {
-                    dialog.DialogResult = DialogResult.No;
-                }
-            }, () => Get<Button>(export, "btn_Export").PerformClick());
+            Assert.Equal(new[] { "Do you want to open " + xml + " ?" }, Click(export, "btn_Export", xml));
 
             string text = File.ReadAllText(xml);
             Assert.Contains("<my:imo>9123456</my:imo>", text);
@@ -204,13 +218,7 @@ namespace iReefer.Tests
         public void ExportWithoutImoNumberOnlyAsks()
         {
             Form4 export = OpenExport("  ");
-            List<string> messages = new List<string>();
-            WithDialogs(dialog =>
-            {
-                messages.Add(MessageText(dialog));
-                dialog.DialogResult = DialogResult.OK;
-            }, () => Get<Button>(export, "btn_Export").PerformClick());
-            Assert.Equal(new[] { "Please input IMO number!" }, messages);
+            Assert.Equal(new[] { "Please input IMO number!" }, Click(export, "btn_Export"));
         }
     }
 }
