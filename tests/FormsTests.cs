@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Configuration;
-using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -18,16 +20,27 @@ namespace iReefer.Tests
     /// </summary>
     public abstract class FormsTestBase : IDisposable
     {
-        protected const string DataFolder = @"C:\Program Files (x86)\iReefer\iReefer";
         protected const string BackupFolder = @"C:\Program Files (x86)\iReefer\iReefer\DBBackup";
         protected const string DbFile = @"C:\Program Files (x86)\iReefer\iReefer\myData.db";
         private readonly string oldFolder = Environment.CurrentDirectory;
         protected readonly string folder = Path.Combine(Path.GetTempPath(), "iReefer-" + Guid.NewGuid().ToString("N"));
         protected readonly string phone;
-        protected readonly Form1 form1;
+        protected Form1 form1;
+        private static readonly BlockingCollection<Action> uiWork = new BlockingCollection<Action>();
 
         static FormsTestBase()
         {
+            // All forms live on one STA thread, as in the program, whichever thread runs a test.
+            Thread ui = new Thread(() =>
+            {
+                foreach (Action action in uiWork.GetConsumingEnumerable())
+                {
+                    action();
+                }
+            });
+            ui.IsBackground = true;
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
             // adb.exe is the stand-in in stubs/, found first on PATH as the start command puts it.
             string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs"));
             Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
@@ -43,18 +56,49 @@ namespace iReefer.Tests
             Environment.SetEnvironmentVariable("ADB_DEVICE_DIR", phone);
             Settings()["MergedList"] = "";
             Settings()["FileLocation"] = "";
-            form1 = new Form1();
-            form1.Show();
+            OnUi(() =>
+            {
+                form1 = new Form1();
+                form1.Show();
+            });
         }
 
         public void Dispose()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            OnUi(() =>
             {
-                f.Close();
-            }
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    f.Close();
+                }
+            });
             Environment.CurrentDirectory = oldFolder;
             Directory.Delete(folder, true);
+        }
+
+        protected static void OnUi(Action action)
+        {
+            Exception error = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                uiWork.Add(() =>
+                {
+                    try
+                    {
+                        action();
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+                    done.Set();
+                });
+                done.Wait();
+            }
+            if (error != null)
+            {
+                ExceptionDispatchInfo.Capture(error).Throw();
+            }
         }
 
         protected static ApplicationSettingsBase Settings()
@@ -112,11 +156,13 @@ namespace iReefer.Tests
         {
             List<string> messages = new List<string>();
             HashSet<Form> answered = new HashSet<Form>();
-            using (Timer timer = new Timer { Interval = 200 })
+            HashSet<Form> seen = new HashSet<Form>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    // A dialog is answered from the tick after the one that first sees it shown.
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !seen.Add(f)).ToList())
                     {
                         FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         if (text != null)
@@ -130,7 +176,8 @@ namespace iReefer.Tests
                             continue;
                         }
                         List<Control> controls = dialog.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).ToList();
-                        controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                        // The file name box stands above the file type box.
+                        controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).First().Text = path;
                         // Posted, so that a message box the dialog raises is answered by a later tick.
                         Button ok = controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open");
                         dialog.BeginInvoke((MethodInvoker)ok.PerformClick);
@@ -155,34 +202,40 @@ namespace iReefer.Tests
         [Fact]
         public void ViewerMergesEachBackupOnce()
         {
-            WriteDb(Path.Combine(BackupFolder, "a.db"), rows[0], rows[1]);
-            WriteDb(Path.Combine(BackupFolder, "b.db"), rows[2]);
-            Open<Form5>(form1, "btn_Viewer").Close();
-            Assert.Equal(3, Count());
-            form1.mergeDatabase();
-            Assert.Equal(3, Count());
-            Assert.True(File.Exists(Path.Combine(BackupFolder, "a.db")));
+            OnUi(() =>
+            {
+                WriteDb(Path.Combine(BackupFolder, "a.db"), rows[0], rows[1]);
+                WriteDb(Path.Combine(BackupFolder, "b.db"), rows[2]);
+                Open<Form5>(form1, "btn_Viewer").Close();
+                Assert.Equal(3, Count());
+                form1.mergeDatabase();
+                Assert.Equal(3, Count());
+                Assert.True(File.Exists(Path.Combine(BackupFolder, "a.db")));
+            });
         }
 
         [Fact]
         public void ViewerFollowsContainerTextAndPorts()
         {
-            WriteDb(Path.Combine(BackupFolder, "a.db"), rows);
-            Form5 viewer = Open<Form5>(form1, "btn_Viewer");
-            DataGridView grid = Get<DataGridView>(viewer, "dataGridView1");
-            Assert.Equal(3, grid.Rows.Count);
+            OnUi(() =>
+            {
+                WriteDb(Path.Combine(BackupFolder, "a.db"), rows);
+                Form5 viewer = Open<Form5>(form1, "btn_Viewer");
+                DataGridView grid = Get<DataGridView>(viewer, "dataGridView1");
+                Assert.Equal(3, grid.Rows.Count);
 
-            Get<TextBox>(viewer, "txtCtnr").Text = "abcu";
-            Assert.Equal(2, grid.Rows.Count);
+                Get<TextBox>(viewer, "txtCtnr").Text = "abcu";
+                Assert.Equal(2, grid.Rows.Count);
 
-            Get<TextBox>(viewer, "txtCtnr").Text = "";
-            CheckedListBox ports = Get<CheckedListBox>(viewer, "clbPOD");
-            int hkg = ports.Items.IndexOf("HKHKG");
-            ports.SetItemChecked(hkg, false);
-            ports.SelectedIndex = hkg;
-            Assert.False(ports.GetItemChecked(0));
-            Assert.Equal(2, grid.Rows.Count);
-            Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("JPTYO", r.Cells["POD"].Value));
+                Get<TextBox>(viewer, "txtCtnr").Text = "";
+                CheckedListBox ports = Get<CheckedListBox>(viewer, "clbPOD");
+                int hkg = ports.Items.IndexOf("HKHKG");
+                ports.SetItemChecked(hkg, false);
+                ports.SelectedIndex = hkg;
+                Assert.False(ports.GetItemChecked(0));
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("JPTYO", r.Cells["POD"].Value));
+            });
         }
 
         private Form4 OpenExport(string imo)
@@ -200,25 +253,31 @@ namespace iReefer.Tests
         [Fact]
         public void ExportWritesInfoPathXml()
         {
-            Form4 export = OpenExport("9123456");
-            string xml = Path.Combine(folder, "out.xml");
-            Assert.Equal(new[] { "Do you want to open " + xml + " ?" }, Click(export, "btn_Export", xml));
+            OnUi(() =>
+            {
+                Form4 export = OpenExport("9123456");
+                string xml = Path.Combine(folder, "out.xml");
+                Assert.Equal(new[] { "Do you want to open " + xml + " ?" }, Click(export, "btn_Export", xml));
 
-            string text = File.ReadAllText(xml);
-            Assert.Contains("<my:imo>9123456</my:imo>", text);
-            Assert.Contains("<my:container_number>ABCU1234567</my:container_number>", text);
-            Assert.Contains("<my:container_number>XYZU7654321</my:container_number>", text);
-            Assert.Contains("<my:setting_temp>-18</my:setting_temp>", text);
-            Assert.Contains("<my:df_1>-18.2</my:df_1>", text);
-            Assert.Contains("<my:df_2>-18.4</my:df_2>", text);
-            Assert.Contains("<my:date>2018-08-21</my:date>", text);
+                string text = File.ReadAllText(xml);
+                Assert.Contains("<my:imo>9123456</my:imo>", text);
+                Assert.Contains("<my:container_number>ABCU1234567</my:container_number>", text);
+                Assert.Contains("<my:container_number>XYZU7654321</my:container_number>", text);
+                Assert.Contains("<my:setting_temp>-18</my:setting_temp>", text);
+                Assert.Contains("<my:df_1>-18.2</my:df_1>", text);
+                Assert.Contains("<my:df_2>-18.4</my:df_2>", text);
+                Assert.Contains("<my:date>2018-08-21</my:date>", text);
+            });
         }
 
         [Fact]
         public void ExportWithoutImoNumberOnlyAsks()
         {
-            Form4 export = OpenExport("  ");
-            Assert.Equal(new[] { "Please input IMO number!" }, Click(export, "btn_Export"));
+            OnUi(() =>
+            {
+                Form4 export = OpenExport("  ");
+                Assert.Equal(new[] { "Please input IMO number!" }, Click(export, "btn_Export"));
+            });
         }
     }
 }
