@@ -160,6 +160,7 @@ namespace iReefer
             process.StartInfo.RedirectStandardError = true;
             process.StartInfo.CreateNoWindow = true;
             string test = "";
+            bool success;
             try
             {
                 logger.Info("---------------adb start---------------");
@@ -170,6 +171,7 @@ namespace iReefer
                 test = process.StandardOutput.ReadToEnd();
                 logger.Info(test);
                 process.WaitForExit();
+                success = process.ExitCode == 0;
                 process.Close();
             }
             catch (Exception e)
@@ -178,9 +180,8 @@ namespace iReefer
                 return false;
             }
             logger.Info("---------------adb end---------------");
-            // True only means adb was started and exited; its exit code and output are not
-            // checked, so a failed push, pull or rm still returns true.
-            return true;
+            // adb exits non-zero when a push, pull or device command fails or finds no device.
+            return success;
         }
 
         /// <summary>

@@ -77,11 +77,9 @@ namespace iReefer
                 return;
             }
             adb.StopApp();
-            adb.CreateMobileFolder();
-            adb.CopyFile2Mobile(file);
-            adb.rename(Path.GetFileName(file));
+            bool sent = adb.CreateMobileFolder() && adb.CopyFile2Mobile(file) && adb.rename(Path.GetFileName(file));
             adb.LaunchApp();
-            MessageBox.Show("The container list was sent to the mobile phone.", "Info.");
+            MessageBox.Show(sent ? "The container list was sent to the mobile phone." : "The container list could not be sent to the mobile phone!", "Info.");
         }
 
         /// <summary>
@@ -98,13 +96,16 @@ namespace iReefer
             adb.StopApp();
             string name = DateTime.Now.ToString("yyyyMMddHHmmss");
             string dbFile = Path.Combine(backupPath, name + ".db");
-            adb.CopyDB2PC(dbFile);
-            adb.CopyExcel2PC(Path.Combine(backupPath, name + ".xls"));
-            if (File.Exists(dbFile))
+            bool db = adb.CopyDB2PC(dbFile);
+            bool excel = adb.CopyExcel2PC(Path.Combine(backupPath, name + ".xls"));
+            if (db)
             {
-                // The phone starts its next records afresh.
+                // The phone starts its next records afresh; each file is deleted only once copied.
                 adb.DeleteMobileDB();
-                adb.DeleteMobileExcel();
+                if (excel)
+                {
+                    adb.DeleteMobileExcel();
+                }
                 MessageBox.Show("The records were received from the mobile phone.", "Info.");
             }
             else

@@ -63,6 +63,11 @@ namespace iReefer.Tests
                 Get<TextBox>(form1, "txtFileLocation").Text = Path.Combine(folder, "list.txt");
                 Assert.Equal(new[] { "The iReefer app is not installed on the mobile phone!" }, Click(form1, "btn_Send"));
                 Assert.Empty(Directory.GetFiles(Phone("/sdcard/iReefer")));
+
+                // The chosen list is gone, so adb push fails.
+                AttachPhone();
+                Assert.Equal(new[] { "The container list could not be sent to the mobile phone!" }, Click(form1, "btn_Send"));
+                Assert.Empty(Directory.GetFiles(Phone("/sdcard/iReefer")));
             });
         }
 
