@@ -128,7 +128,7 @@ namespace iReefer.Tests
                 new SQLiteCommand("CREATE TABLE IF NOT EXISTS InData (VoyNo TEXT, Container TEXT, Temp TEXT, Cell TEXT, POL TEXT, POD TEXT, LatLng TEXT, DateTime TEXT, UTCDateTime TEXT, CurrentTemp TEXT, Remarks TEXT, Inspector TEXT, Date TEXT, Round INTEGER)", conn).ExecuteNonQuery();
                 foreach (object[] row in rows)
                 {
-                    SQLiteCommand cmd = new SQLiteCommand("INSERT INTO InData VALUES (@v, @c, @t, '010203', 'KHH', @pod, '22.6,120.3', '08:00', '00:00', @ct, 'ok', 'C/O', @d, @r)", conn);
+                    SQLiteCommand cmd = new SQLiteCommand("INSERT INTO InData VALUES (@v, @c, @t, '010203', 'KHH', @pod, '22.6,120.3', '08:00', '00:00', @ct, 'P&I ok', 'C/O', @d, @r)", conn);
                     string[] names = { "@v", "@c", "@t", "@pod", "@ct", "@d", "@r" };
                     for (int i = 0; i < names.Length; i++)
                     {
@@ -267,6 +267,7 @@ namespace iReefer.Tests
                 Assert.Contains("<my:df_1>-18.2</my:df_1>", text);
                 Assert.Contains("<my:df_2>-18.4</my:df_2>", text);
                 Assert.Contains("<my:date>2018-08-21</my:date>", text);
+                Assert.Contains("<my:remark>P&amp;I ok / P&amp;I ok / </my:remark>", text);
             });
         }
 
