@@ -214,9 +214,9 @@ namespace iReefer
             }
             logger.Info("---------------adb end---------------");
 
-            // An empty device list prints only the header plus a blank line; any other output,
-            // including a changed header or line endings, is treated as online.
-            if (strOutput == "List of devices attached\r\n\r\n")
+            // Only a listed device in the "device" state is online; an empty list, an unauthorized
+            // or offline device and the daemon's start messages are not.
+            if (!strOutput.Split('\n').Any(line => line.TrimEnd().EndsWith("\tdevice")))
             {
                 return false;
             }

@@ -107,6 +107,11 @@ namespace iReefer.Tests
                 Assert.Equal(new[] { "No mobile phone is connected!" }, Click(form1, "btn_Receive"));
                 Assert.False(Directory.Exists(phone));
                 Assert.Empty(Directory.GetFiles(BackupFolder));
+
+                // A phone that has not allowed this computer is listed as unauthorized.
+                AttachPhone();
+                File.WriteAllText(Phone("/state"), "unauthorized");
+                Assert.Equal(new[] { "No mobile phone is connected!" }, Click(form1, "btn_Send"));
             });
         }
     }
