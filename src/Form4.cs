@@ -253,24 +253,26 @@ namespace iReefer
             string groupClause = "SELECT DISTINCT Container, Temp, Cell, POL, POD FROM InData ";
             List<string> ports = new List<string>();
 
-            // This swaps the range so that From is never later than To. The swap also changes the
-            // fields that the pickers' handlers keep.
-            if (System.DateTime.Compare(dtFrom, dtTo) > 0)
+            // This swaps the query's range so that From is never later than To, while the fields
+            // that the pickers' handlers keep stay as the pickers show.
+            DateTime from = dtFrom;
+            DateTime to = dtTo;
+            if (System.DateTime.Compare(from, to) > 0)
             {
-                dtTemp = dtFrom;
-                dtFrom = dtTo;
-                dtTo = dtTemp;
+                dtTemp = from;
+                from = to;
+                to = dtTemp;
             }
             if (clbPOD.GetItemChecked(0))
             {
                 // The dates are written straight into the SQL as yyyyMMdd digits, so the inclusive
                 // range compares against Date in that same form. With the default "All Ports"
                 // choice there is no POD filter, and only @voyno is bound.
-                groupClause = groupClause + "WHERE VoyNo = @voyno AND Date >= " + dtFrom.ToString("yyyyMMdd") + " AND Date <= " + dtTo.ToString("yyyyMMdd");
+                groupClause = groupClause + "WHERE VoyNo = @voyno AND Date >= " + from.ToString("yyyyMMdd") + " AND Date <= " + to.ToString("yyyyMMdd");
                 // whereClause repeats the filter without the SELECT, so the per-container, per-day
                 // queries below apply the same voyage, port and date limits. Each of those
                 // commands must get AddFilterParameters, or @voyno and @podN stay unbound.
-                whereClause = @"VoyNo = @voyno AND Date >= " + dtFrom.ToString("yyyyMMdd") + " AND Date <= " + dtTo.ToString("yyyyMMdd");
+                whereClause = @"VoyNo = @voyno AND Date >= " + from.ToString("yyyyMMdd") + " AND Date <= " + to.ToString("yyyyMMdd");
             }
             else
             {
@@ -291,8 +293,8 @@ namespace iReefer
                 // This removes the trailing comma from the placeholder list. If no port is ticked,
                 // the list stays empty and the SQL reads "POD in ()".
                 strPort = strPort.TrimEnd(',');
-                groupClause = groupClause + "WHERE POD in (" + strPort + ") AND VoyNo = @voyno AND Date >= " + dtFrom.ToString("yyyyMMdd") + " AND Date <= " + dtTo.ToString("yyyyMMdd");
-                whereClause = @"POD in (" + strPort + ") AND VoyNo = @voyno AND Date >= " + dtFrom.ToString("yyyyMMdd") + " AND Date <= " + dtTo.ToString("yyyyMMdd");
+                groupClause = groupClause + "WHERE POD in (" + strPort + ") AND VoyNo = @voyno AND Date >= " + from.ToString("yyyyMMdd") + " AND Date <= " + to.ToString("yyyyMMdd");
+                whereClause = @"POD in (" + strPort + ") AND VoyNo = @voyno AND Date >= " + from.ToString("yyyyMMdd") + " AND Date <= " + to.ToString("yyyyMMdd");
             }
 
 

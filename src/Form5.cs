@@ -315,13 +315,16 @@ namespace iReefer
             string strmConn = "Data Source=C:\\Program Files (x86)\\iReefer\\iReefer\\myData.db;";
             mConn = new SQLiteConnection(strmConn);
 
-            // If the range is reversed, the bounds are swapped so From is always the earlier date.
-            // For example, 20180928..20180820 becomes 20180820..20180928.
-            if (DateTime.Compare(dtFrom, dtTo) > 0)
+            // If the range is reversed, the query's bounds are swapped so From is always the earlier
+            // date, while dtFrom and dtTo keep what the pickers show. For example, 20180928..20180820
+            // becomes 20180820..20180928.
+            DateTime from = dtFrom;
+            DateTime to = dtTo;
+            if (DateTime.Compare(from, to) > 0)
             {
-                dtTemp = dtFrom;
-                dtFrom = dtTo;
-                dtTo = dtTemp;
+                dtTemp = from;
+                from = to;
+                to = dtTemp;
             }
             // The wildcards on both sides allow matching any part of the container number. Blank
             // input becomes "%%", which matches every container.
@@ -329,7 +332,7 @@ namespace iReefer
             // The dates are written in the same yyyyMMdd form as the stored Date column, so the >=
             // and <= comparisons keep calendar order.
             mAdapter = new SQLiteDataAdapter("SELECT Container as 'Container No.', POL, POD, Temp as Temperature, LatLng as 'Latitude, Longitude', DateTime as 'Local Time', UTCDateTime as 'UTC Time', CurrentTemp as 'Temperature Record', Remarks, Inspector, Date, Round FROM InData Where Container Like @ctnr"
-                    + " AND Date >= " + dtFrom.ToString("yyyyMMdd") + " AND Date <= " + dtTo.ToString("yyyyMMdd")
+                    + " AND Date >= " + from.ToString("yyyyMMdd") + " AND Date <= " + to.ToString("yyyyMMdd")
                     + " AND VoyNo in (" + filterVoyage + ") AND POD in (" + filterPOD + ") AND Round in (" + filterRound + ") AND Inspector in (" + filterInspector + ") "
                     , mConn);
             mAdapter.SelectCommand.Parameters.AddRange(parameters.ToArray());

@@ -228,6 +228,16 @@ namespace iReefer.Tests
                 Assert.Equal(2, grid.Rows.Count);
 
                 Get<TextBox>(viewer, "txtCtnr").Text = "";
+                // A reversed range, then To moved onto the From day: the grid follows the pickers.
+                DateTimePicker from = Get<DateTimePicker>(viewer, "dateTimePicker1");
+                DateTimePicker to = Get<DateTimePicker>(viewer, "dateTimePicker2");
+                from.Value = new DateTime(2018, 8, 21);
+                to.Value = new DateTime(2018, 8, 20);
+                Assert.Equal(3, grid.Rows.Count);
+                to.Value = new DateTime(2018, 8, 21);
+                Assert.Equal(1, grid.Rows.Count);
+                from.Value = new DateTime(2018, 8, 20);
+
                 CheckedListBox ports = Get<CheckedListBox>(viewer, "clbPOD");
                 int hkg = ports.Items.IndexOf("HKHKG");
                 ports.SetItemChecked(hkg, false);
@@ -268,6 +278,16 @@ namespace iReefer.Tests
                 Assert.Contains("<my:df_2>-18.4</my:df_2>", text);
                 Assert.Contains("<my:date>2018-08-21</my:date>", text);
                 Assert.Contains("<my:remark>P&amp;I ok / P&amp;I ok / </my:remark>", text);
+
+                // A reversed range, then To moved onto the From day: only that day is exported.
+                Get<DateTimePicker>(export, "dateTimePicker1").Value = new DateTime(2018, 8, 21);
+                Get<DateTimePicker>(export, "dateTimePicker2").Value = new DateTime(2018, 8, 20);
+                Click(export, "btn_Export", Path.Combine(folder, "reversed.xml"));
+                Get<DateTimePicker>(export, "dateTimePicker2").Value = new DateTime(2018, 8, 21);
+                Click(export, "btn_Export", Path.Combine(folder, "day.xml"));
+                text = File.ReadAllText(Path.Combine(folder, "day.xml"));
+                Assert.Contains("XYZU7654321", text);
+                Assert.DoesNotContain("ABCU1234567", text);
             });
         }
 
