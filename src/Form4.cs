@@ -81,7 +81,8 @@ namespace iReefer
             sqlite_connect.Open();
             sqlite_cmd = sqlite_connect.CreateCommand();
             sqlite_cmd.CommandText = "SELECT distinct POD FROM InData";
-            sqlite_cmd.ExecuteReader();
+            sqlite_cmd.ExecuteReader().Close();
+            sqlite_connect.Close();
 
             using (SQLiteConnection conn = new SQLiteConnection(dbString))
             {

@@ -205,6 +205,8 @@ namespace iReefer.Tests
             OnUi(() =>
             {
                 WriteDb(Path.Combine(BackupFolder, "a.db"), rows[0], rows[1]);
+                // An export screen opened before the next records arrive leaves myData.db unlocked.
+                Open<Form4>(form1, "btn_Export").Close();
                 WriteDb(Path.Combine(BackupFolder, "b.db"), rows[2]);
                 Open<Form5>(form1, "btn_Viewer").Close();
                 Assert.Equal(3, Count());
