@@ -241,7 +241,7 @@ namespace iReefer
                 return;
             }
 
-            if (clbPOD.SelectedItems.Count == 0)
+            if (clbPOD.CheckedItems.Count == 0)
             {
                 MessageBox.Show("Please choose Discharge Port!", "Info.");
                 return;
@@ -388,7 +388,7 @@ namespace iReefer
                                                                     using (SQLiteDataReader reader4 = cmd4.ExecuteReader())
                                                                     {
                                                                         int x = 0;
-                                                                        while (reader4.Read())
+                                                                        while (x < latlng.Length && reader4.Read())
                                                                         {
                                                                             latlng[x] = SecurityElement.Escape(reader4["LatLng"].ToString().Trim());
                                                                             sys_datetime[x] = SecurityElement.Escape(reader4["DateTime"].ToString().Trim());
@@ -404,8 +404,8 @@ namespace iReefer
                                                                 }
                                                             }
                                                             // Only the first three rounds of the day go into
-                                                            // df_1..df_3, remark, latlon and sys_datetime; any
-                                                            // later rounds are read but not written. dates[0] is
+                                                            // df_1..df_3, remark, latlon and sys_datetime; later
+                                                            // rounds are read up to the six slots only. dates[0] is
                                                             // the stored yyyyMMdd text split with dashes, so
                                                             // "20180820" becomes "2018-08-20" in both date_log
                                                             // and date.

@@ -340,6 +340,8 @@ namespace iReefer
             mTable = new DataTable();
             mAdapter.Fill(mTable);
             dataGridView1.DataSource = mTable;
+            // Binding a new table rebuilds the columns, so sorting is turned off again for column 4.
+            dataGridView1.Columns[4].SortMode = DataGridViewColumnSortMode.NotSortable;
 
             // Auto-sizing is switched on only after the data is bound. The load step sets it to
             // None before the first filtered query.
