@@ -44,8 +44,12 @@ namespace iReefer.Tests
             // adb.exe is the stand-in in stubs/, found first on PATH as the start command puts it.
             string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs"));
             Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
-            // A file dialog whose folders are gone falls back to the desktop, which this machine may lack.
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.GetTempPath());
+            // A file dialog whose folders are gone falls back to the desktop, which this machine may
+            // lack. An empty one is listed at once: Mono can hang when the dialog is closed while it
+            // still lists a large folder.
+            string desktop = Path.Combine(Path.GetTempPath(), "iReefer-desktop");
+            Directory.CreateDirectory(desktop);
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
         }
 
         protected FormsTestBase()
