@@ -1,11 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.Data.SQLite;
 using System.Linq;
 using System.Diagnostics;
 using System.Configuration;
 using log4net;
-using System.Runtime.ConstrainedExecution;
 
 namespace iReefer
 {
@@ -159,7 +156,7 @@ namespace iReefer
             process.StartInfo.RedirectStandardOutput = true;
             process.StartInfo.RedirectStandardError = true;
             process.StartInfo.CreateNoWindow = true;
-            string test = "";
+            string strOutput = "";
             bool success;
             try
             {
@@ -168,8 +165,8 @@ namespace iReefer
                 Console.WriteLine(commandText);
                 // Output is read to the end before WaitForExit so a full stdout pipe cannot block
                 // adb while this waits; stderr is redirected but never read.
-                test = process.StandardOutput.ReadToEnd();
-                logger.Info(test);
+                strOutput = process.StandardOutput.ReadToEnd();
+                logger.Info(strOutput);
                 process.WaitForExit();
                 success = process.ExitCode == 0;
                 process.Close();

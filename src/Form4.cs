@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Collections.Generic;
-using System.Resources;
 using System.IO;
 using System.Diagnostics;
 using System.Data.SQLite;
@@ -258,7 +257,7 @@ namespace iReefer
             // that the pickers' handlers keep stay as the pickers show.
             DateTime from = dtFrom;
             DateTime to = dtTo;
-            if (System.DateTime.Compare(from, to) > 0)
+            if (DateTime.Compare(from, to) > 0)
             {
                 dtTemp = from;
                 from = to;
@@ -480,7 +479,7 @@ namespace iReefer
             ComboboxItem item = cbbVoyage.Items[cbbVoyage.SelectedIndex] as ComboboxItem;
             // The voyage is uppercased before it is bound to @voyno. The match therefore depends
             // on how VoyNo is stored.
-            voyno = item.Value.ToString().ToUpper();
+            voyno = item.Value.ToUpper();
         }
         private void Form4_Resize(object sender, EventArgs e)
         {
